@@ -87,6 +87,10 @@ namespace DBCompact
 
         private string LeggiFile()
         {
+            if (!System.IO.File.Exists(FilePw))
+            {
+                CreaFile();
+            }
             var cont = System.IO.File.ReadAllText(FilePw);
             cont = xC.DecryptData(cont);
             return cont;
@@ -99,9 +103,9 @@ namespace DBCompact
                 if (System.IO.File.Exists(pathDB))
                 {
                     dynamic oJRO = null;
-                    // Creates the COM object by its class ID through late binding, so no interop
+                    // Creates the COM object by its ProgID through late binding, so no interop
                     // assembly is referenced and every call on oJRO is resolved only at run time.
-                    oJRO = Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("DE88C160-FF2C-11D1-BB6F-00C04FAE22DA")));
+                    oJRO = Interaction.CreateObject("JRO.JetEngine");
                     var path2 = System.IO.Path.GetDirectoryName(pathDB) + "\\" + System.IO.Path.GetFileNameWithoutExtension(pathDB) + "_TEMP" + System.IO.Path.GetExtension(pathDB);
                     System.IO.File.AppendAllText(Application.StartupPath + "\\CompactDB.log", "Compacting => " + pathDB + "\r\n");
                     // A leftover temporary copy is deleted first, because the compact step writes

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DBCompact.My;
@@ -28,12 +29,12 @@ namespace DBCompact.Tests
             main.Show();
             main.txt_Path.Text = "before";
             frm_PathSelector selector = null;
-            Func<string> said = null;
+            List<string> said = null;
             Ui.WhenShown(f => f.Text == "Select a program", f =>
             {
                 selector = (frm_PathSelector)f;
                 said = Ui.Answer("OK");
-                Ui.WhenShown(s => s == selector && said() != null, s =>
+                Ui.WhenShown(s => s == selector && said.Count > 0, s =>
                 {
                     selector.progList.SelectedItem = "SHARK";
                     Ui.Button(selector, "OK").PerformClick();
@@ -42,7 +43,7 @@ namespace DBCompact.Tests
             });
             // The click returns once the selector closes.
             main.btn_Browse.PerformClick();
-            Assert.Equal("Select a program or browse other folders by clicking 'Other...'", said());
+            Assert.Equal("Select a program or browse other folders by clicking 'Other...'", said.Single());
             Assert.Equal(@"C:\Program Files (x86)\Shark_25\Database", main.txt_Path.Text);
             main.Close();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -28,16 +29,26 @@ namespace DBCompact.Tests
             timer.Start();
         }
 
-        // Presses the button of the next message box, and gives back the text it showed.
-        internal static Func<string> Answer(string button)
+        // Presses the given buttons on the message boxes that come up next, one box each, and
+        // gives back the texts that they showed.
+        internal static List<string> Answer(params string[] buttons)
         {
-            string said = null;
-            WhenShown(f => f.GetType().Name == "MessageBoxForm", box =>
+            var said = new List<string>();
+            Form answered = null;
+            Action next = null;
+            next = () => WhenShown(f => f.GetType().Name == "MessageBoxForm" && f != answered, box =>
             {
-                said = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+                answered = box;
+                said.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                var button = Button(box, buttons[said.Count - 1]);
+                if (said.Count < buttons.Length)
+                {
+                    next();
+                }
+                button.PerformClick();
             });
-            return () => said;
+            next();
+            return said;
         }
 
         internal static Button Button(Form form, string text)
