@@ -9,7 +9,6 @@ namespace DBCompact.My
     {
         public MyApplication() : base(AuthenticationMode.Windows)
         {
-            IsSingleInstance = false;
             EnableVisualStyles = true;
             SaveMySettingsOnExit = true;
             ShutdownStyle = ShutdownMode.AfterMainFormCloses;
