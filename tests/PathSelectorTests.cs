@@ -30,12 +30,14 @@ namespace DBCompact.Tests
             main.txt_Path.Text = "before";
             frm_PathSelector selector = null;
             List<string> said = null;
+            string afterNothingPicked = null;
             Ui.WhenShown(f => f.Text == "Select a program", f =>
             {
                 selector = (frm_PathSelector)f;
                 said = Ui.Answer("OK");
                 Ui.WhenShown(s => s == selector && said.Count > 0, s =>
                 {
+                    afterNothingPicked = main.txt_Path.Text;
                     selector.progList.SelectedItem = "SHARK";
                     Ui.Button(selector, "OK").PerformClick();
                 });
@@ -44,6 +46,7 @@ namespace DBCompact.Tests
             // The click returns once the selector closes.
             main.btn_Browse.PerformClick();
             Assert.Equal("Select a program or browse other folders by clicking 'Other...'", said.Single());
+            Assert.Equal("before", afterNothingPicked);
             Assert.Equal(@"C:\Program Files (x86)\Shark_25\Database", main.txt_Path.Text);
             main.Close();
         }
