@@ -71,7 +71,7 @@ namespace DBCompact
 				// Convert the plaintext stream to a string.
 				return Encoding.Unicode.GetString(ms.ToArray());
 			} catch (Exception ex) {
-				return "";
+				throw;
 			}
 
 		}

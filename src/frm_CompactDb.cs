@@ -30,22 +30,41 @@ namespace DBCompact
                         {
                             // The decrypted text is one string separated by ';', so the password
                             // order matches the order written in CreaFile.
-                            var passDb = LeggiFile().Split(';');
+                            string[] passDb;
+                            try
+                            {
+                                passDb = LeggiFile().Split(';');
+                            }
+                            catch (Exception ex)
+                            {
+                                Interaction.MsgBox("WARNING! The password file " + FilePw + " cannot be read: " + ex.Message, Microsoft.VisualBasic.MsgBoxStyle.Exclamation, null);
+                                return;
+                            }
                             ProgressBar1.Visible = true;
                             ProgressBar1.Minimum = 0;
                             ProgressBar1.Value = 0;
                             // One step per file, whether or not it was compacted, so the bar
                             // reaches Maximum exactly once the loop ends.
                             ProgressBar1.Maximum = filesDatabase.Count();
+                            // No second run may start from the DoEvents call below.
+                            btn_Compact.Enabled = false;
+                            var done = 0;
                             foreach (var database in filesDatabase)
                             {
+                                // A leftover "_TEMP" copy listed here is gone once its database is
+                                // compacted, and is no failure.
+                                if (!System.IO.File.Exists(database))
+                                {
+                                    done += 1;
+                                }
                                 // Passwords are tried in file order and the loop stops at the
                                 // first that compacts. If none fits, the file stays as it was, and
-                                // the closing message still reports success.
+                                // the closing message reports it.
                                 foreach (var pass in passDb)
                                 {
                                     if (CompattaDatabase(database, pass))
                                     {
+                                        done += 1;
                                         break;
                                     }
                                 }
@@ -55,7 +74,16 @@ namespace DBCompact
                                 Application.DoEvents();
                             }
 
-                            Interaction.MsgBox("Databases compacted successfully!", Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
+                            btn_Compact.Enabled = true;
+
+                            if (done == filesDatabase.Length)
+                            {
+                                Interaction.MsgBox("Databases compacted successfully!", Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
+                            }
+                            else
+                            {
+                                Interaction.MsgBox("WARNING! " + (filesDatabase.Length - done) + " of " + filesDatabase.Length + " databases could not be compacted, see CompactDB.log!", Microsoft.VisualBasic.MsgBoxStyle.Exclamation, null);
+                            }
                         }
                         else
                         {
@@ -149,7 +177,14 @@ namespace DBCompact
             }
             catch (Exception ex)
             {
-                System.IO.File.AppendAllText(Application.StartupPath + "\\CompactDB.log", ex.Message + "\r\n");
+                try
+                {
+                    System.IO.File.AppendAllText(Application.StartupPath + "\\CompactDB.log", ex.Message + "\r\n");
+                }
+                catch (Exception)
+                {
+                    // A log that cannot be written leaves the file reported as not compacted.
+                }
                 return false;
             }
         }
@@ -158,6 +193,7 @@ namespace DBCompact
         {
             DBCompact.frm_PathSelector f = new DBCompact.frm_PathSelector();
             f.ShowDialog();
+            f.Dispose();
         }
     }
 }

@@ -158,6 +158,7 @@ namespace DBCompact
 				My.MyProject.Forms.frm_CompactDb.txt_Path.Text = dbPath;
 				this.Close();
 			}
+			fbd.Dispose();
 		}
 
 		void ListBox1_SelectedIndexChanged(System.Object sender, System.EventArgs e)

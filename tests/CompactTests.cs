@@ -91,7 +91,7 @@ namespace DBCompact.Tests
             {
                 Assert.Equal(3, ((string)Call(main, "LeggiFile")).Split(';').Length);
             }
-            Assert.Equal("", new Simple3Des("another key").DecryptData(File.ReadAllText(file)));
+            Assert.ThrowsAny<Exception>(() => new Simple3Des("another key").DecryptData(File.ReadAllText(file)));
         }
 
         [Fact]
