@@ -89,7 +89,7 @@ namespace DBCompact
 			get { return _progList; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				EventHandler handler = ListBox1_SelectedIndexChanged;
+				EventHandler handler = progList_SelectedIndexChanged;
 				if (_progList != null) {
 					_progList.SelectedIndexChanged -= handler;
 				}
@@ -161,7 +161,7 @@ namespace DBCompact
 			fbd.Dispose();
 		}
 
-		void ListBox1_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+		void progList_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
 			var sel = progList.SelectedItem.ToString();
 			switch (sel) {
