@@ -15,7 +15,7 @@ namespace DBCompact
 
         private string FilePw = Application.StartupPath + "\\unip.uep";
 
-        private dynamic xC = new Simple3Des("<ENCRYPTION_KEY>");
+        private Simple3Des crypto = new Simple3Des("<ENCRYPTION_KEY>");
 
         private void btn_Compact_Click(object sender, EventArgs e)
         {
@@ -104,12 +104,12 @@ namespace DBCompact
 
         /// <summary>
         /// Writes the password list in the format LeggiFile expects: ';'-joined and encrypted with
-        /// the same key as xC.
+        /// the same key as crypto.
         /// </summary>
         private void CreaFile()
         {
             string cont = "<DB_PASSWORD_1>;<DB_PASSWORD_2>;<DB_PASSWORD_3>";
-            cont = xC.EncryptData(cont);
+            cont = crypto.EncryptData(cont);
             System.IO.File.WriteAllText(FilePw, cont);
         }
 
@@ -120,7 +120,7 @@ namespace DBCompact
                 CreaFile();
             }
             var cont = System.IO.File.ReadAllText(FilePw);
-            cont = xC.DecryptData(cont);
+            cont = crypto.DecryptData(cont);
             return cont;
         }
 
