@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
@@ -45,7 +44,7 @@ namespace DBCompact
                             ProgressBar1.Value = 0;
                             // One step per file, whether or not it was compacted, so the bar
                             // reaches Maximum exactly once the loop ends.
-                            ProgressBar1.Maximum = filesDatabase.Count();
+                            ProgressBar1.Maximum = filesDatabase.Length;
                             // No second run may start from the DoEvents call below.
                             btn_Compact.Enabled = false;
                             var done = 0;
@@ -130,10 +129,9 @@ namespace DBCompact
             {
                 if (System.IO.File.Exists(pathDB))
                 {
-                    dynamic oJRO = null;
                     // Creates the COM object by its ProgID through late binding, so no interop
                     // assembly is referenced and every call on oJRO is resolved only at run time.
-                    oJRO = Interaction.CreateObject("JRO.JetEngine");
+                    dynamic oJRO = Interaction.CreateObject("JRO.JetEngine");
                     var path2 = System.IO.Path.GetDirectoryName(pathDB) + "\\" + System.IO.Path.GetFileNameWithoutExtension(pathDB) + "_TEMP" + System.IO.Path.GetExtension(pathDB);
                     System.IO.File.AppendAllText(Application.StartupPath + "\\CompactDB.log", "Compacting => " + pathDB + "\r\n");
                     // A leftover temporary copy is deleted first, because the compact step writes
