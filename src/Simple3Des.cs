@@ -1,7 +1,4 @@
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System;
-using System.Windows.Forms.VisualStyles;
 
 using System.IO;
 using System.Security.Cryptography;
@@ -56,23 +53,19 @@ namespace DBCompact
 
 		public string DecryptData(string encryptedtext)
 		{
-			try {
-				byte[] encryptedBytes = Convert.FromBase64String(encryptedtext);
+			byte[] encryptedBytes = Convert.FromBase64String(encryptedtext);
 
-				// Create the stream.
-				var ms = new MemoryStream();
-				// Create the decoder to write to the stream.
-				var decStream = new CryptoStream(ms, TripleDes.CreateDecryptor(), System.Security.Cryptography.CryptoStreamMode.Write);
+			// Create the stream.
+			var ms = new MemoryStream();
+			// Create the decoder to write to the stream.
+			var decStream = new CryptoStream(ms, TripleDes.CreateDecryptor(), System.Security.Cryptography.CryptoStreamMode.Write);
 
-				// Use the crypto stream to write the byte array to the stream.
-				decStream.Write(encryptedBytes, 0, encryptedBytes.Length);
-				decStream.FlushFinalBlock();
+			// Use the crypto stream to write the byte array to the stream.
+			decStream.Write(encryptedBytes, 0, encryptedBytes.Length);
+			decStream.FlushFinalBlock();
 
-				// Convert the plaintext stream to a string.
-				return Encoding.Unicode.GetString(ms.ToArray());
-			} catch (Exception ex) {
-				throw;
-			}
+			// Convert the plaintext stream to a string.
+			return Encoding.Unicode.GetString(ms.ToArray());
 
 		}
 
