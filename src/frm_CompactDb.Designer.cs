@@ -120,13 +120,13 @@ namespace DBCompact
 			get { return _btn_Compact; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				EventHandler value_Click = btn_Compact_Click;
+				EventHandler handler = btn_Compact_Click;
 				if (_btn_Compact != null) {
-					_btn_Compact.Click -= value_Click;
+					_btn_Compact.Click -= handler;
 				}
 				_btn_Compact = value;
 				if (_btn_Compact != null) {
-					_btn_Compact.Click += value_Click;
+					_btn_Compact.Click += handler;
 				}
 			}
 		}
@@ -137,13 +137,13 @@ namespace DBCompact
 			get { return _btn_Browse; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				EventHandler value_Click = btn_Browse_Click;
+				EventHandler handler = btn_Browse_Click;
 				if (_btn_Browse != null) {
-					_btn_Browse.Click -= value_Click;
+					_btn_Browse.Click -= handler;
 				}
 				_btn_Browse = value;
 				if (_btn_Browse != null) {
-					_btn_Browse.Click += value_Click;
+					_btn_Browse.Click += handler;
 				}
 			}
 		}
