@@ -142,8 +142,8 @@ namespace DBCompact
 
 		public frm_PathSelector()
 		{
-			//This call is required by the Windows Form Designer.
 			dbPath = "";
+			//This call is required by the Windows Form Designer.
 			InitializeComponent();
 		}
 
